@@ -1,4 +1,6 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 
 namespace RunVistaGadget25
@@ -39,8 +41,26 @@ namespace RunVistaGadget25
 
         public string PfxPassword
         {
-            get { return GetRegistryKey("PfxPassword"); }
-            set { SetRegistryKey(value, "PfxPassword"); }
+            get
+            {
+                string password = GetRegistryKey("PfxPassword");
+                try
+                {
+                    return Encoding.UTF8.GetString(ProtectedData.Unprotect(
+                        Convert.FromBase64String(password), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+                {
+                    // a password saved before it was kept protected
+                    return password;
+                }
+            }
+            set
+            {
+                string password = string.IsNullOrEmpty(value) ? value : Convert.ToBase64String(ProtectedData.Protect(
+                    Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+                SetRegistryKey(password, "PfxPassword");
+            }
         }
 
         public string AllowedExtensionsForGadget
@@ -77,6 +97,7 @@ namespace RunVistaGadget25
             {
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(ADDIN_REGISTRYKEY, false);
                 string flag = (string)key.GetValue("IsBuildSignedGadget", "0");
+                key.Close();
                 return !string.IsNullOrEmpty(flag) && flag != "0";
             }
             set
@@ -84,6 +105,7 @@ namespace RunVistaGadget25
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(ADDIN_REGISTRYKEY, true);
                 string flag = value ? "1" : "0";
                 key.SetValue("IsBuildSignedGadget", flag, RegistryValueKind.String);
+                key.Close();
             }
         }
 
@@ -91,6 +113,7 @@ namespace RunVistaGadget25
         {
             RegistryKey key = Registry.CurrentUser.OpenSubKey(ADDIN_REGISTRYKEY, false);
             string regValue = (string)key.GetValue(regKey, "0");
+            key.Close();
             if (regValue == "0")
             {
                 return string.Empty;
@@ -103,6 +126,7 @@ namespace RunVistaGadget25
             RegistryKey key = Registry.CurrentUser.OpenSubKey(ADDIN_REGISTRYKEY, true);
             string regValue = string.IsNullOrEmpty(value) ? "0" : value;
             key.SetValue(regKey, regValue, RegistryValueKind.String);
+            key.Close();
         }
     }
 }

@@ -78,6 +78,7 @@ namespace RunVistaGadget25
                     GadgetProp.ShortcutForRunGadget = txtShortcutForRunGadget.Text;
                 }
                 frm.Close();
+                frm.Dispose();
             }
         }
 

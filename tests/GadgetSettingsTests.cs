@@ -14,23 +14,23 @@ namespace RunVistaGadget25.Tests
             "PfxFilePath", "PfxPassword", "AllowedExtensionsForGadget", "ShortcutForRunGadget", "IsBuildSignedGadget" };
         private const string DefaultExtensions = "*.html;*.js;*.vbs;*.xml;*.jpg;*.png;*.css;*.gif";
 
-        private readonly RegistryKey key;
         private readonly GadgetSettings form = new GadgetSettings();
 
         public GadgetSettingsTests()
         {
             // The host, Visual Studio 2008, holds this key; each test starts with none of the add-in's values in it.
-            key = Registry.CurrentUser.CreateSubKey(HostKey);
-            foreach (string name in Values)
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(HostKey))
             {
-                key.DeleteValue(name, false);
+                foreach (string name in Values)
+                {
+                    key.DeleteValue(name, false);
+                }
             }
         }
 
         public void Dispose()
         {
             form.Dispose();
-            key.Close();
         }
 
         private T Find<T>(string name) where T : Control
@@ -40,7 +40,10 @@ namespace RunVistaGadget25.Tests
 
         private string Saved(string name)
         {
-            return (string)key.GetValue(name);
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(HostKey))
+            {
+                return (string)key.GetValue(name);
+            }
         }
 
         // Clicks a button of the modal dialog that the click opens, after typing fileName into it if given;
@@ -87,6 +90,7 @@ namespace RunVistaGadget25.Tests
             Assert.Equal("ctrl+r, ctrl+r", Find<TextBox>("txtShortcutForRunGadget").Text);
             Assert.Equal(DefaultExtensions, Find<TextBox>("txtAllowedFileExtension").Text);
             Assert.Equal("", Find<TextBox>("txtCabarcPath").Text);
+            Assert.Equal("", Find<TextBox>("txtPrivateKeyPassword").Text);
             Assert.False(Find<CheckBox>("chkIsBuildSignedGadget").Checked);
             Assert.False(Find<Panel>("pnlSignedGadgetBuildOptions").Enabled);
         }
@@ -135,6 +139,7 @@ namespace RunVistaGadget25.Tests
             Assert.Equal("/bin/signtool.exe", saved.SigntoolPath);
             Assert.Equal("/keys/my.pfx", saved.PfxFilePath);
             Assert.Equal("secret", saved.PfxPassword);
+            Assert.DoesNotContain("secret", Saved("PfxPassword"));
             Assert.Equal("*.html;*.js", saved.AllowedExtensionsForGadget);
         }
 
