@@ -60,15 +60,14 @@ namespace RunVistaGadget25
             {
                 SaveSigntoolPath();
                 SavePfxFilePath();
-                SavePfxPwdPath();
+                SavePfxPassword();
             }
         }
 
         private void SaveShortcutForRunGadget()
         {
-            string shrtKey = txtShortcutForRunGadget.Text;
             if (!string.IsNullOrEmpty(GadgetProp.ShortcutForRunGadget) && 
-                GadgetProp.ShortcutForRunGadget != shrtKey)
+                GadgetProp.ShortcutForRunGadget != txtShortcutForRunGadget.Text)
             {
                 Form frm = CreateDialogForm(string.Format(
                     "You are alredy have shortcut:'{0}' that is associated with this command. " +
@@ -107,7 +106,7 @@ namespace RunVistaGadget25
             GadgetProp.PfxFilePath = txtPfxFilePath.Text;
         }
 
-        private void SavePfxPwdPath()
+        private void SavePfxPassword()
         {
             GadgetProp.PfxPassword = txtPrivateKeyPassword.Text;
         }
@@ -139,7 +138,7 @@ namespace RunVistaGadget25
             LoadIsBuildSignedGadget();
             LoadSigntoolPath();
             LoadPfxFilePath();
-            LoadPfxPwdPath();
+            LoadPfxPassword();
             LoadAllowedFileExtensions();
         }
 
@@ -188,7 +187,7 @@ namespace RunVistaGadget25
             }
         }
 
-        private void LoadPfxPwdPath()
+        private void LoadPfxPassword()
         {
             if (!string.IsNullOrEmpty(GadgetProp.PfxPassword))
             {
@@ -264,7 +263,7 @@ namespace RunVistaGadget25
             lblMessage.TextAlign = ContentAlignment.MiddleCenter;
             lblMessage.Height = 100;
             btnOk.Text = "OK";
-            btnOk.Location = new Point(100, 170); ;
+            btnOk.Location = new Point(100, 170);
             btnCancel.Text = "Cancel";
             btnCancel.Location = new Point(btnOk.Right + 20, btnOk.Top);
             frm.Text = message;
