@@ -112,9 +112,9 @@ namespace RunVistaGadget25
         private string GetRegistryKey(string regKey)
         {
             RegistryKey key = Registry.CurrentUser.OpenSubKey(ADDIN_REGISTRYKEY, false);
-            string regValue = (string)key.GetValue(regKey, "0");
+            string regValue = (string)key.GetValue(regKey, DefaultRegKey);
             key.Close();
-            if (regValue == "0")
+            if (regValue == DefaultRegKey)
             {
                 return string.Empty;
             }
@@ -124,7 +124,7 @@ namespace RunVistaGadget25
         private void SetRegistryKey(string value, string regKey)
         {
             RegistryKey key = Registry.CurrentUser.OpenSubKey(ADDIN_REGISTRYKEY, true);
-            string regValue = string.IsNullOrEmpty(value) ? "0" : value;
+            string regValue = string.IsNullOrEmpty(value) ? DefaultRegKey : value;
             key.SetValue(regKey, regValue, RegistryValueKind.String);
             key.Close();
         }
